@@ -92,6 +92,7 @@ namespace WindowsFormsApplication1
         public void setUserId(string _userId)
         {
             settemp("userId", _userId);
+            userId = _userId;
         }
         public string getUserId()
         {
@@ -174,7 +175,7 @@ namespace WindowsFormsApplication1
         }
         public void settemp(string key, string names)
         {
-            string textpath = System.Environment.CurrentDirectory + "\\temp.txt";
+            string textpath = System.Windows.Forms.Application.StartupPath + "\\temp.txt";
             string allText = "";
             if (System.IO.File.Exists(textpath))
             {
@@ -220,7 +221,7 @@ namespace WindowsFormsApplication1
         }
         public string gettemp(string key)
         {
-            string textpath = System.Environment.CurrentDirectory + "\\temp.txt";
+            string textpath = System.Windows.Forms.Application.StartupPath + "\\temp.txt";
             System.IO.StreamReader sr = new System.IO.StreamReader(textpath);
             string line;
             string names = "";

@@ -4,15 +4,22 @@ using Xunit;
 
 namespace WindowsFormsApplication1
 {
-    // The control keeps temp.txt and reads da<softClass>.dag in the current folder: each test gets a fresh one.
-    public class myTitleImgCtlTests
+    // The control keeps temp.txt beside the exe and reads da<softClass>.dag in the current folder: each test runs without temp.txt, in a fresh folder.
+    public class myTitleImgCtlTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        private readonly string tempTxt = Path.Combine(System.Windows.Forms.Application.StartupPath, "temp.txt");
 
         public myTitleImgCtlTests()
         {
             Directory.CreateDirectory(folder);
             Environment.CurrentDirectory = folder;
+            File.Delete(tempTxt);
+        }
+
+        public void Dispose()
+        {
+            File.Delete(tempTxt);
         }
 
         [Fact]
@@ -25,7 +32,7 @@ namespace WindowsFormsApplication1
             Assert.Equal("u2", ctl.gettemp("userId"));
             Assert.Equal("5", ctl.gettemp("loadCnt"));
             Assert.Equal("", ctl.gettemp("never"));
-            Assert.True(File.Exists(Path.Combine(folder, "temp.txt")));
+            Assert.True(File.Exists(tempTxt));
         }
 
         [Fact]
