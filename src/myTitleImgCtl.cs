@@ -133,12 +133,12 @@ namespace WindowsFormsApplication1
             webBrowser2.Document.GetElementById("downLoad").InvokeMember("click");
             Application.Exit();
         }
-        private string getRegNo(string _softClass1)
+        private string getRegNo(string _softClass)
         {
             try
             {
-                    string fileClassname = System.Environment.CurrentDirectory + "\\da" + _softClass1 + ".dag";
-                    using (System.IO.StreamReader fileReader = new System.IO.StreamReader(fileClassname))
+                    string dagPath = System.Environment.CurrentDirectory + "\\da" + _softClass + ".dag";
+                    using (System.IO.StreamReader fileReader = new System.IO.StreamReader(dagPath))
                     {
                         return fileReader.ReadLine() ?? "";
                     }
@@ -163,8 +163,8 @@ namespace WindowsFormsApplication1
 
         private void timer2_Tick(object sender, EventArgs e)
         {
-            try {string aa = webBrowser2.Document.GetElementById("isShow").GetAttribute("value");
-            if (aa == "show")
+            try {string isShow = webBrowser2.Document.GetElementById("isShow").GetAttribute("value");
+            if (isShow == "show")
             {
                 timer2.Enabled = false;
                 webBrowser2.Visible = true;
@@ -173,7 +173,7 @@ namespace WindowsFormsApplication1
             catch
             { }
         }
-        public void settemp(string key, string names)
+        public void settemp(string key, string value)
         {
             string textpath = System.Windows.Forms.Application.StartupPath + "\\temp.txt";
             string allText = "";
@@ -191,7 +191,7 @@ namespace WindowsFormsApplication1
 
                     if (line.Split('=')[0] == key)
                     {
-                        line = key + "=" + names;
+                        line = key + "=" + value;
                         isHave = true;
                     }
                     if (line != "\r\n" && line != "")
@@ -201,7 +201,7 @@ namespace WindowsFormsApplication1
                 }
                 if (!isHave)
                 {
-                    allText = allText + key + "=" + names;
+                    allText = allText + key + "=" + value;
                 }
 
                 //再重新写入
@@ -209,7 +209,7 @@ namespace WindowsFormsApplication1
             }
             else//如果还没有文件则直接构建字符串并写入 
             {
-                allText = key + "=" + names;
+                allText = key + "=" + value;
 
             }
             System.IO.FileStream fs = new System.IO.FileStream(textpath, System.IO.FileMode.Create);
@@ -224,18 +224,18 @@ namespace WindowsFormsApplication1
             string textpath = System.Windows.Forms.Application.StartupPath + "\\temp.txt";
             System.IO.StreamReader sr = new System.IO.StreamReader(textpath);
             string line;
-            string names = "";
+            string value = "";
             while ((line = sr.ReadLine()) != null)
             {
                 String nn = line.ToString();
-                String[] name = nn.Split('=');
-                if (name[0] == key)
+                String[] parts = nn.Split('=');
+                if (parts[0] == key)
                 {
-                    names = name[1];
+                    value = parts[1];
                 }
             }
             sr.Close();
-            return names;
+            return value;
 
         }
 
