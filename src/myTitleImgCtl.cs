@@ -42,8 +42,7 @@ namespace WindowsFormsApplication1
             }
             try//将次数加1并写入
             {
-                int oldTimes = Convert.ToInt32(gettemp("loadCnt")) + 1;
-                loadTimes = oldTimes.ToString();
+                loadTimes = (Convert.ToInt32(gettemp("loadCnt")) + 1).ToString();
                 settemp("loadCnt", loadTimes);
                
             }
@@ -78,8 +77,7 @@ namespace WindowsFormsApplication1
         }
         public string getSoftMessage()//获取软件的id、版本等信息
         {
-            string ss = softId + "|" + softVer + "|" + softXu + "|" + softRegNo + "|" + loadTimes;
-            return ss;
+            return softId + "|" + softVer + "|" + softXu + "|" + softRegNo + "|" + loadTimes;
         }
         public int getWebWidth()
         {
@@ -227,8 +225,7 @@ namespace WindowsFormsApplication1
             string value = "";
             while ((line = sr.ReadLine()) != null)
             {
-                String nn = line.ToString();
-                String[] parts = nn.Split('=');
+                String[] parts = line.Split('=');
                 if (parts[0] == key)
                 {
                     value = parts[1];
