@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace WindowsFormsApplication1
 {
-    [System.Runtime.InteropServices.ComVisible(true)]
+    [ComVisible(true)]
     public partial class myTitleImgCtl : UserControl
     {
         private string userId = "";
